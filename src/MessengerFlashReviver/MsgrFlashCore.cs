@@ -140,7 +140,7 @@ namespace MessengerFlashReviver
                         Environment.Exit(-5);
                         return;
                     }
-                    var resbackup = MessageBox.Show(LangTable.GS("ERR_UNABLE_TO_BACKUP"), MsgrFlashCore.appName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                    var resbackup = MessageBox.Show(LangTable.GS("QUESTION_COULDNTBACKUP"), MsgrFlashCore.appName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (resbackup == DialogResult.No)
                         return;
                 }
