@@ -47,6 +47,7 @@ namespace MessengerFlashReviver.Tests
 
             Assert.Equal(0, RunPatcher("/run", "/nomsgrstart", "/exe", file));
             byte[] revived = File.ReadAllBytes(file);
+            Assert.Equal(original.Length, revived.Length);
             Assert.Equal(newid, revived.Skip(10).Take(16));
             Assert.Equal(newid, revived.Skip(60).Take(16));
             Assert.Equal(original, File.ReadAllBytes(file + ".mfrbackup"));
@@ -63,7 +64,28 @@ namespace MessengerFlashReviver.Tests
             File.WriteAllBytes(plain, new byte[100]);
 
             Assert.Equal(-4 & 0xFF, RunPatcher("/run", "/exe", plain));
-            Assert.Equal(-2 & 0xFF, RunPatcher("/run", "/exe", Path.Combine(folder, "missing.exe")));
+            string missing = Path.Combine(folder, "missing.exe");
+            Assert.Equal(-2 & 0xFF, RunPatcher("/run", "/exe", missing));
+            string log = Path.Combine(Path.GetTempPath(), "MessengerFlashReviver", "MessengerFlashReviver_" + DateTime.Now.Day + ".log");
+            Assert.Contains("Starting with " + missing, File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void BackupIsNumberedWhenOneStandsAndSkippedWithNobackup()
+        {
+            string folder = NewFolder();
+            string numbered = Path.Combine(folder, "numbered.exe");
+            string unsaved = Path.Combine(folder, "unsaved.exe");
+            File.WriteAllBytes(numbered, new byte[4].Concat(flashid).ToArray());
+            File.WriteAllBytes(unsaved, new byte[4].Concat(flashid).ToArray());
+            File.WriteAllText(numbered + ".mfrbackup", "earlier");
+
+            Assert.Equal(0, RunPatcher("/run", "/nomsgrstart", "/exe", numbered));
+            Assert.Equal("earlier", File.ReadAllText(numbered + ".mfrbackup"));
+            Assert.True(File.Exists(numbered + ".mfrbackup1"));
+
+            Assert.Equal(0, RunPatcher("/run", "/nomsgrstart", "/nobackup", "/exe", unsaved));
+            Assert.False(File.Exists(unsaved + ".mfrbackup"));
         }
 
         [Fact]
