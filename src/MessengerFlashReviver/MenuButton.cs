@@ -40,7 +40,7 @@ namespace MessengerFlashReviver
             base.OnClick(e);
             if (Menu != null)
             {
-                Point menupos = ShowMenuUnderCursor ? Cursor.Position : new Point(0, this.Height);
+                Point menupos = ShowMenuUnderCursor ? this.PointToClient(Cursor.Position) : new Point(0, this.Height);
                 this.Menu.Show(this, menupos);
             }
         }

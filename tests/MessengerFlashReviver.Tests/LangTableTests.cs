@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -45,6 +46,36 @@ namespace MessengerFlashReviver.Tests
             finally
             {
                 LangTable.Start("eng");
+            }
+        }
+
+        [Fact]
+        public void AdvancedMenuOpensAtTheCursorWhenAskedTo()
+        {
+            LangTable.Start("eng");
+            using (frmMain form = new frmMain("None"))
+            {
+                MenuButton advanced = form.Controls.OfType<MenuButton>().Single();
+                advanced.ShowMenuUnderCursor = true;
+                Point cursor = Point.Empty, shown = Point.Empty;
+                form.Shown += (sender, e) =>
+                {
+                    cursor = Cursor.Position = advanced.PointToScreen(new Point(20, 5));
+                    Timer timer = new Timer { Interval = 200 };
+                    timer.Tick += (tsender, te) =>
+                    {
+                        // Mono keeps the open menu's window in Menu.Wnd; hiding it ends Show's loop.
+                        timer.Stop();
+                        Control window = (Control)typeof(Menu).GetField("Wnd", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(advanced.Menu);
+                        shown = window.Location;
+                        window.Hide();
+                    };
+                    timer.Start();
+                    advanced.PerformClick();
+                    form.Close();
+                };
+                Application.Run(form);
+                Assert.Equal(cursor, shown);
             }
         }
     }
