@@ -299,6 +299,7 @@ namespace MessengerFlashReviver
                         return;
                     }
                     MessageBox.Show(LangTable.GS("ERR_UNABLE_TO_MOVEFILEEX"), MsgrFlashCore.appName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    Environment.Exit(-9);
                 }
                 else
                 {
@@ -454,9 +455,11 @@ namespace MessengerFlashReviver
         {
             if (8 == IntPtr.Size || (!String.IsNullOrEmpty(Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432"))))
             {
-                var regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion", false);
-                if (regkey != null && regkey.GetValue("ProgramFilesDir (x86)") != null && Directory.Exists(regkey.GetValue("ProgramFilesDir (x86)").ToString()))
-                    return regkey.GetValue("ProgramFilesDir (x86)").ToString();
+                using (var regkey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion", false))
+                {
+                    if (regkey != null && regkey.GetValue("ProgramFilesDir (x86)") != null && Directory.Exists(regkey.GetValue("ProgramFilesDir (x86)").ToString()))
+                        return regkey.GetValue("ProgramFilesDir (x86)").ToString();
+                }
                 return Environment.GetEnvironmentVariable("ProgramFiles(x86)");
             }
             return Environment.GetEnvironmentVariable("ProgramFiles");
