@@ -375,11 +375,9 @@ namespace MessengerFlashReviver
             byte[] bytes = File.ReadAllBytes(patchfile);
             foreach (int pos in positions)
             {
-                int cpos = pos;
-                for (int k = 0; k < 16; k++)
+                for (int k = 0; k < newbytes.Length; k++)
                 {
-                    bytes[cpos] = newbytes[k];
-                    cpos++;
+                    bytes[pos + k] = newbytes[k];
                 }
             }
 
