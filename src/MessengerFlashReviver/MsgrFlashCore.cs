@@ -231,9 +231,9 @@ namespace MessengerFlashReviver
                     Environment.Exit(2);
                     return;
                 }
-                catch(Exception exe)
+                catch(Exception ex)
                 {
-                    Trace.TraceError(exe.ToString());
+                    Trace.TraceError(ex.ToString());
                     Environment.Exit(0);
                     return;
                 }
@@ -437,12 +437,12 @@ namespace MessengerFlashReviver
         public static string GetMessengerExecutable()
         {
             Trace.TraceInformation("Looking for Messenger executable...");
-            string news = ProgramFilesx86() + @"\Windows Live\Messenger\msnmsgr.exe";
-            if (File.Exists(news))
-                return news;
-            news = ProgramFilesx86() + @"\MSN Messenger\msnmsgr.exe";
-            if (File.Exists(news))
-                return news;
+            string path = ProgramFilesx86() + @"\Windows Live\Messenger\msnmsgr.exe";
+            if (File.Exists(path))
+                return path;
+            path = ProgramFilesx86() + @"\MSN Messenger\msnmsgr.exe";
+            if (File.Exists(path))
+                return path;
             return "None";
         }
 
